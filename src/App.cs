@@ -69,6 +69,7 @@ namespace SongLoader
             {
                 string tempPath = Path.Combine(Path.GetTempPath(), "SOLVERIO_SongLoader_" + _guid);
                 _logger.Info("Temp path: " + tempPath);
+                Directory.CreateDirectory(tempPath);
 
                 #region Extraction
 
