@@ -326,9 +326,8 @@ namespace SongLoader
                         worker = null;
                     }
                     List<SongArchive> availableSongs = songs.Where(s => s.Status == SongArchive.ArchiveStatus.New).ToList();
-                    // Only songs still marked New count, so a song being extracted no longer holds
-                    // the launch button disabled.
-                    if (availableSongs.Count > 0)
+                    // Songs still New or being extracted hold the launch button disabled.
+                    if (songs.Any(s => s.Status == SongArchive.ArchiveStatus.New || s.Status == SongArchive.ArchiveStatus.Working))
                     {
                         _btn4LaunchGame.Enabled = false;    // disable launch button
                     }
