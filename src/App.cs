@@ -266,9 +266,9 @@ namespace SongLoader
             {
                 File.Copy(f, Path.Combine(dest, Path.GetFileName(f)), true);
 
-                // The match uses Contains, not EndsWith, so a name such as "a.mp3.txt" also
-                // counts. A song folder holding two audio files counts as 2.
-                if (f.ToUpperInvariant().Contains(".MP3") || f.ToUpperInvariant().Contains(".OGG") || f.ToUpperInvariant().Contains(".WAV"))
+                // Only the file's extension is matched. A song folder holding two audio files
+                // counts as 2.
+                if (f.ToUpperInvariant().EndsWith(".MP3") || f.ToUpperInvariant().EndsWith(".OGG") || f.ToUpperInvariant().EndsWith(".WAV"))
                 {
                     _songCount++;
                 }

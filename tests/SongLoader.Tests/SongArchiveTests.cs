@@ -75,6 +75,14 @@ namespace SongLoader.Tests
         }
 
         [Fact]
+        public void OnlyAudioFileExtensionsCountAsSongs()
+        {
+            var archive = Process(Zip("mix.zip", "Mix.ogg Edition/s.sm", "Mix.ogg Edition/s.ogg", "Mix.ogg Edition/readme.mp3.txt"));
+
+            Assert.Equal("Success! Added 1 song.", archive.Result);
+        }
+
+        [Fact]
         public void ArchiveWithoutSimfileFindsNoSongs()
         {
             var archive = Process(Zip("empty.zip", "Folder/readme.txt", "Folder/a.ogg"));
