@@ -70,17 +70,20 @@ namespace SongLoader
 
                 bindingList = new BindingList<SongArchive>(songs);
                 source = new BindingSource(bindingList, null);
-                _progressGrid.DataSource = source;
-
                 // These indexes refer to the columns generated from SongArchive's public
                 // properties. Reordering those properties shifts which column is hidden or
-                // renamed.
-                _progressGrid.Columns[0].HeaderText = Localization.Instance.Text["File"];
-                _progressGrid.Columns[1].Visible = false;
-                _progressGrid.Columns[2].HeaderText = Localization.Instance.Text["Progress"];
-                _progressGrid.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
-                _progressGrid.Columns[0].MinimumWidth = 250;
-                _progressGrid.Columns[3].Visible = false;
+                // renamed. They are set each time binding completes, because Mono generates
+                // the columns again when the grid's handle is created.
+                _progressGrid.DataBindingComplete += (sg, eg) =>
+                {
+                    _progressGrid.Columns[0].HeaderText = Localization.Instance.Text["File"];
+                    _progressGrid.Columns[1].Visible = false;
+                    _progressGrid.Columns[2].HeaderText = Localization.Instance.Text["Progress"];
+                    _progressGrid.Columns[0].MinimumWidth = 250;
+                    _progressGrid.Columns[0].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
+                    _progressGrid.Columns[3].Visible = false;
+                };
+                _progressGrid.DataSource = source;
 
                 this.Text = Localization.Instance.Text["Add new songs to"];
 
