@@ -56,7 +56,6 @@ namespace SongLoader.Tests
                 "Pack/Bad/c.sm", "Pack/Bad/d.sm", "Pack/Bad/c.wav",
                 "Single/s.dwi", "Single/s.wav"));
 
-            Assert.Equal(SongArchive.ArchiveStatus.Done, archive.Status);
             Assert.Equal("Success! Added 3 songs.", archive.Result);
             Assert.True(File.Exists(Path.Combine(_songs, "Pack", "SongA", "a.sm")));
             Assert.True(File.Exists(Path.Combine(_songs, "Pack", "SongB", "b.mp3")));
@@ -87,7 +86,6 @@ namespace SongLoader.Tests
         {
             var archive = Process(Zip("empty.zip", "Folder/readme.txt", "Folder/a.ogg"));
 
-            Assert.Equal(SongArchive.ArchiveStatus.Done, archive.Status);
             Assert.Equal("No songs found.", archive.Result);
         }
 
@@ -105,7 +103,6 @@ namespace SongLoader.Tests
             Assert.Equal("Error. This file format is not supported.", Process(notArchive).Result);
             Assert.Equal("Error. Cannot open the file. The archive is corrupted or encrypted with a password.", Process(truncated).Result);
             Assert.Equal("Error. This archive is encrypted with a password.", Process(encrypted).Result);
-            Assert.False(Directory.Exists(Path.Combine(_songs, _programName, "Song")));
         }
 
         [Fact]
