@@ -78,24 +78,26 @@ namespace SongLoader
                     // Every entry is checked for encryption before it is written. An encrypted
                     // entry aborts the whole archive, so files already extracted stay in the temp
                     // folder until a later run's cleanup removes them.
-                    SharpCompress.Archives.IArchive archive = SharpCompress.Archives.ArchiveFactory.Open(this.FileName);
-                    foreach (var entry in archive.Entries)
+                    using (SharpCompress.Archives.IArchive archive = SharpCompress.Archives.ArchiveFactory.Open(this.FileName))
                     {
-                        if (entry.IsEncrypted)
+                        foreach (var entry in archive.Entries)
                         {
-                            _logger.Warn("Encrypted archive.");
-                            Status = ArchiveStatus.Error;
-                            _error = Localization.Instance.Text["This archive is encrypted with a password."];
-                            return;
-                        }
-
-                        if (!entry.IsDirectory)
-                        {
-                            entry.WriteToDirectory(tempPath, new SharpCompress.Common.ExtractionOptions()
+                            if (entry.IsEncrypted)
                             {
-                                ExtractFullPath = true,
-                                Overwrite = true
-                            });
+                                _logger.Warn("Encrypted archive.");
+                                Status = ArchiveStatus.Error;
+                                _error = Localization.Instance.Text["This archive is encrypted with a password."];
+                                return;
+                            }
+
+                            if (!entry.IsDirectory)
+                            {
+                                entry.WriteToDirectory(tempPath, new SharpCompress.Common.ExtractionOptions()
+                                {
+                                    ExtractFullPath = true,
+                                    Overwrite = true
+                                });
+                            }
                         }
                     }
                 }

@@ -50,11 +50,12 @@ namespace SongLoader.Tests
         [Fact]
         public void PackAndSingleSongAreSortedAndMalformedFolderDropped()
         {
-            var archive = Process(Zip("pack.zip",
+            string pack = Zip("pack.zip",
                 "Pack/SongA/a.sm", "Pack/SongA/a.ogg",
                 "Pack/SongB/b.ssc", "Pack/SongB/b.mp3",
                 "Pack/Bad/c.sm", "Pack/Bad/d.sm", "Pack/Bad/c.wav",
-                "Single/s.dwi", "Single/s.wav"));
+                "Single/s.dwi", "Single/s.wav");
+            var archive = Process(pack);
 
             Assert.Equal("Success! Added 3 songs.", archive.Result);
             Assert.True(File.Exists(Path.Combine(_songs, "Pack", "SongA", "a.sm")));
@@ -62,6 +63,7 @@ namespace SongLoader.Tests
             Assert.False(Directory.Exists(Path.Combine(_songs, "Pack", "Bad")));
             Assert.True(File.Exists(Path.Combine(_songs, _programName, "Single", "s.dwi")));
             Assert.False(Directory.Exists(Path.Combine(_songs, "Single")));
+            File.Open(pack, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]
@@ -103,6 +105,7 @@ namespace SongLoader.Tests
             Assert.Equal("Error. This file format is not supported.", Process(notArchive).Result);
             Assert.Equal("Error. Cannot open the file. The archive is corrupted or encrypted with a password.", Process(truncated).Result);
             Assert.Equal("Error. This archive is encrypted with a password.", Process(encrypted).Result);
+            File.Open(encrypted, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]
