@@ -120,12 +120,10 @@ namespace SongLoader
 
                 #region Preparing directories & getting root-directory info
 
-                string PrimarySongsDir = primarySongDirectory;
-
                 string ProgramName = System.Configuration.ConfigurationManager.AppSettings["ProgramName1"];
 
-                Directory.CreateDirectory(PrimarySongsDir);
-                Directory.CreateDirectory(Path.Combine(PrimarySongsDir, ProgramName));
+                Directory.CreateDirectory(primarySongDirectory);
+                Directory.CreateDirectory(Path.Combine(primarySongDirectory, ProgramName));
 
                 // Only the top level of the extracted tree is checked here. One .sm, .ssc or .dwi
                 // at the root means the archive is a single song rather than a pack.
@@ -137,13 +135,13 @@ namespace SongLoader
 
                     string simfolderName = new DirectoryInfo(this.FileName).Name; //same name as the archive
 
-                    Directory.CreateDirectory(Path.Combine(PrimarySongsDir, ProgramName, simfolderName));
+                    Directory.CreateDirectory(Path.Combine(primarySongDirectory, ProgramName, simfolderName));
 
                     // Only files at the root are copied. Subfolders of a root-level song are not
                     // carried over.
                     foreach (string srcPath in Directory.GetFiles(tempPath))
                     {
-                        File.Copy(srcPath, Path.Combine(PrimarySongsDir, ProgramName, simfolderName, Path.GetFileName(srcPath)), true);
+                        File.Copy(srcPath, Path.Combine(primarySongDirectory, ProgramName, simfolderName, Path.GetFileName(srcPath)), true);
                     }
 
                     // The count is fixed at 1 here and does not come from counting audio files.
@@ -199,7 +197,7 @@ namespace SongLoader
 
                     // Packs are copied straight under the song directory by folder name. Singular
                     // songs go under the ProgramName subfolder.
-                    Packs.ForEach(p => CopyDirectory(p, Path.Combine(PrimarySongsDir, new DirectoryInfo(p).Name)));
+                    Packs.ForEach(p => CopyDirectory(p, Path.Combine(primarySongDirectory, new DirectoryInfo(p).Name)));
 
                     _logger.Info("Copied pack(s).");
 
@@ -213,7 +211,7 @@ namespace SongLoader
 
                     _logger.Info("Found " + SingularSims.Count.ToString() + " singular simfile(s).");
 
-                    SingularSims.ForEach(s => CopyDirectory(s, Path.Combine(PrimarySongsDir, ProgramName, new DirectoryInfo(s).Name)));
+                    SingularSims.ForEach(s => CopyDirectory(s, Path.Combine(primarySongDirectory, ProgramName, new DirectoryInfo(s).Name)));
 
                     _logger.Info("Copied simfile(s).");
 
@@ -355,12 +353,9 @@ namespace SongLoader
             this.Parent = parent;
             this.Content = DetectSimfile(path);
 
-            List<string> dirs = Directory.EnumerateDirectories(path).ToList();
-
-            foreach (string d in dirs)
+            foreach (string d in Directory.EnumerateDirectories(path))
             {
-                SongFolder newChild = new SongFolder(d, this);
-                Children.Add(newChild);
+                Children.Add(new SongFolder(d, this));
             }
         }
 

@@ -171,7 +171,7 @@ namespace SongLoader
             source.ResetBindings(true);
             // The scroll position is based on how many entries have left the New state. For
             // example, 10 such entries give first row 7, which keeps the latest ones in view.
-            int existingEntries = songs.Where(s => s.Status != SongArchive.ArchiveStatus.New).ToList().Count;
+            int existingEntries = songs.Count(s => s.Status != SongArchive.ArchiveStatus.New);
             int lastEntryIndex = existingEntries -3;
             // The upper clamp comes before the lower one, so an empty or short grid ends at 0
             // rather than -1.
